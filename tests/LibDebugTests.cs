@@ -86,6 +86,16 @@ namespace DebugAssistant.Tests
 		}
 
 		[Fact]
+		public void DebugPrintByNameWritesThatListenerAtOnce()
+		{
+			new LibDebug();
+			LibDebug.DebugPrint("Trace", "by name");
+			LibDebug.DebugPrint("NoSuchListener", "lost");
+			Assert.Equal("by name" + NL, Log("Trace.log"));
+			Assert.Equal("", Log("Data.log"));
+		}
+
+		[Fact]
 		public void DebugPrintByIndexWritesThatListenerAtOnce()
 		{
 			LibDebug lib = new LibDebug();

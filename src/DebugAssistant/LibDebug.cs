@@ -244,6 +244,7 @@ namespace DebugAssistant
 				if (Operators.CompareString(Debug.Listeners[i].Name, Name, false) == 0) {
 					lock (Debug.Listeners[i]) {
 						Debug.Listeners[i].WriteLine(Obj);
+						Debug.Listeners[i].Flush();
 					}
 					break;
 				}
