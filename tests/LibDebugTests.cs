@@ -54,11 +54,11 @@ namespace DebugAssistant.Tests
 		}
 
 		[Fact]
-		public void LastSessionsLogsAreMailedOnlyWithATraceLog()
+		public void LastSessionsLogsAreMailedWithOrWithoutATraceLog()
 		{
 			File.WriteAllText("Data.log", "old data");
 			File.WriteAllText("Trace.log", "old trace");
-			LibDebug lib = new LibDebug();
+			new LibDebug();
 			string mail = File.ReadAllText(Assert.Single(Directory.GetFiles("mail", "*.eml")));
 			Assert.Contains("old trace", mail);
 			Assert.Contains("old data", mail);
@@ -67,8 +67,9 @@ namespace DebugAssistant.Tests
 
 			CloseListeners();
 			File.Delete("Trace.log");
-			Assert.True(lib.SendMailToAuthor(LibDebug.AuthorMail));
-			Assert.Single(Directory.GetFiles("mail"));
+			File.WriteAllText("Data.log", "only data");
+			new LibDebug();
+			Assert.Equal(2, Directory.GetFiles("mail").Length);
 		}
 
 		[Fact]
@@ -107,7 +108,7 @@ namespace DebugAssistant.Tests
 		}
 
 		[Fact]
-		public void ToStringShowsTraceThenDataAndNothingWithoutTrace()
+		public void ToStringShowsTraceThenDataEachWhereItExists()
 		{
 			LibDebug lib = new LibDebug();
 			LibDebug.DebugPrint(lib.DataListener.Index, "data");
@@ -116,7 +117,7 @@ namespace DebugAssistant.Tests
 
 			CloseListeners();
 			File.Delete("Trace.log");
-			Assert.Equal("", lib.ToString());
+			Assert.Equal("Data.log" + NL + "data" + NL + NL, lib.ToString());
 		}
 
 		[Fact]

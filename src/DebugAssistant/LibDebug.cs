@@ -60,6 +60,8 @@ namespace DebugAssistant
 		{
 			string[] hex = Strings.Split(data, "-");
 			List<byte> ret = new List<byte>();
+			if (data.Length == 0)
+				return ret.ToArray();
 			foreach (string s in hex)
 			{
 				byte bt = 0;
@@ -174,11 +176,12 @@ namespace DebugAssistant
 			DataListener = (Listener)0;
 			TraceListener = (Listener)0;
 
+			bool sent = true;
 			if (File.Exists("Data.log") | File.Exists("Trace.log"))
-				this.SendMailToAuthor(AuthorMail);
-			if (File.Exists("Data.log"))
+				sent = this.SendMailToAuthor(AuthorMail);
+			if (sent & File.Exists("Data.log"))
 				FileSystem.Kill("Data.log");
-			if (File.Exists("Trace.log"))
+			if (sent & File.Exists("Trace.log"))
 				FileSystem.Kill("Trace.log");
 			DataListener = (Listener)Debug.Listeners.Add(new TextWriterTraceListener("Data.log", "Data"));
 			TraceListener = (Listener)Debug.Listeners.Add(new TextWriterTraceListener("Trace.log", "Trace"));
@@ -188,7 +191,7 @@ namespace DebugAssistant
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.NoOptimization)]
 		public bool SendMailToAuthor(Email m)
 		{
-			if (File.Exists("Trace.log") == true) {
+			if (File.Exists("Data.log") | File.Exists("Trace.log")) {
 				m.Subject = DateAndTime.Now.ToString() + MyProject.Application.Info.ProductName;
 				m.Body = this.ToString();
 				return m.Send(System.Net.Mail.MailPriority.High);
@@ -202,11 +205,11 @@ namespace DebugAssistant
 				string s = MyProject.Computer.FileSystem.ReadAllText("Trace.log");
 				b.AppendLine("Trace.log");
 				b.AppendLine(s);
-				if (File.Exists("Data.log") == true) {
-					s = MyProject.Computer.FileSystem.ReadAllText("Data.log");
-					b.AppendLine("Data.log");
-					b.AppendLine(s);
-				}
+			}
+			if (File.Exists("Data.log") == true) {
+				string s = MyProject.Computer.FileSystem.ReadAllText("Data.log");
+				b.AppendLine("Data.log");
+				b.AppendLine(s);
 			}
 			return b.ToString();
 		}
