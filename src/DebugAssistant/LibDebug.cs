@@ -23,8 +23,7 @@ namespace DebugAssistant
 		{
 			{
 				BinaryFormatter formatter = new BinaryFormatter();
-				MemoryStream memoryStream = default(MemoryStream);
-				memoryStream = new MemoryStream();
+				MemoryStream memoryStream = new MemoryStream();
 				formatter.Serialize(memoryStream, obj);
 				memoryStream.Close();
 				return memoryStream.ToArray();
@@ -89,21 +88,17 @@ namespace DebugAssistant
 		public static string GetRight(string Source, string Filter)
 		{
 
-			string xreturn = "";
 			if (Strings.InStr(Source, Filter, Microsoft.VisualBasic.Constants.vbBinaryCompare) == 0)
 				return "";
-			xreturn = Strings.Right(Source, Strings.Len(Source) - Strings.InStr(Source, Filter, Microsoft.VisualBasic.Constants.vbBinaryCompare) - Filter.Length + 1);
-			return xreturn;
+			return Strings.Right(Source, Strings.Len(Source) - Strings.InStr(Source, Filter, Microsoft.VisualBasic.Constants.vbBinaryCompare) - Filter.Length + 1);
 
 		}
 		public static string GetLeft(string Source, string Filter)
 		{
 
-			string xreturn = "";
 			if (Strings.InStr(Source, Filter, Microsoft.VisualBasic.Constants.vbBinaryCompare) == 0)
 				return "";
-			xreturn = Strings.Left(Source, Strings.InStr(Source, Filter, Microsoft.VisualBasic.Constants.vbBinaryCompare) - 1);
-			return xreturn;
+			return Strings.Left(Source, Strings.InStr(Source, Filter, Microsoft.VisualBasic.Constants.vbBinaryCompare) - 1);
 
 		}
 		public static string UnQuote(string s)
@@ -127,13 +122,11 @@ namespace DebugAssistant
 
 		public Listener()
 		{
-			this.Index = 0;
 			Index = 0;
 		}
 
 		public Listener(int indx)
 		{
-			this.Index = 0;
 			Index = indx;
 		}
 
@@ -156,8 +149,7 @@ namespace DebugAssistant
 		private static Email _AuthorMail;
 		static LibDebug()
 		{
-			Email m = new Email();
-			LibDebug.AuthorMail = m;
+			AuthorMail = new Email();
 
 		}
 		private Listener _DataListener;
