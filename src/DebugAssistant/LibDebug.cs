@@ -130,9 +130,9 @@ namespace DebugAssistant
 			Index = indx;
 		}
 
-		public static explicit operator DebugAssistant.Listener(int inx)
+		public static explicit operator Listener(int inx)
 		{
-			return (new DebugAssistant.Listener(inx));
+			return new Listener(inx);
 		}
 		public void WriteLine(string fmt, params object[] arg)
 		{
@@ -186,19 +186,19 @@ namespace DebugAssistant
 			if (File.Exists("Data.log") | File.Exists("Trace.log")) {
 				m.Subject = DateAndTime.Now.ToString() + MyProject.Application.Info.ProductName;
 				m.Body = this.ToString();
-				return m.Send(System.Net.Mail.MailPriority.High);
+				return m.Send(MailPriority.High);
 			}
 			return true;
 		}
 		public override string ToString()
 		{
 			StringBuilder b = new StringBuilder();
-			if (File.Exists("Trace.log") == true) {
+			if (File.Exists("Trace.log")) {
 				string s = MyProject.Computer.FileSystem.ReadAllText("Trace.log");
 				b.AppendLine("Trace.log");
 				b.AppendLine(s);
 			}
-			if (File.Exists("Data.log") == true) {
+			if (File.Exists("Data.log")) {
 				string s = MyProject.Computer.FileSystem.ReadAllText("Data.log");
 				b.AppendLine("Data.log");
 				b.AppendLine(s);
