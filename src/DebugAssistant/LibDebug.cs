@@ -67,17 +67,17 @@ namespace DebugAssistant
 
 				for (int i = 0; i <= s.Length - 1; i += 1)
 				{
-					int iCnt = 0;
-					byte itmp = checked((byte)(Strings.Asc(s[i])));
-					if (itmp >= 48 & itmp <= 57)
+					int digit = 0;
+					byte code = checked((byte)(Strings.Asc(s[i])));
+					if (code >= 48 & code <= 57)
 					{
-						iCnt = itmp - 48;
+						digit = code - 48;
 					}
 					else
 					{
-						iCnt = itmp - 65 + 10;
+						digit = code - 65 + 10;
 					}
-					bt = checked((byte)Math.Round(bt + iCnt * Math.Pow(16, s.Length - i - 1)));
+					bt = checked((byte)Math.Round(bt + digit * Math.Pow(16, s.Length - i - 1)));
 				}
 				ret.Add(bt);
 			}
@@ -209,19 +209,19 @@ namespace DebugAssistant
 		public byte[] ToLogBytes()
 		{
 			{
-				List<Tuple<string, string>> ss = new List<Tuple<string, string>>();
+				List<Tuple<string, string>> logs = new List<Tuple<string, string>>();
 				byte[] data = null;
 				if (File.Exists("Data.log")) {
 					string s = MyProject.Computer.FileSystem.ReadAllText("Data.log");
-					ss.Add(new Tuple<string, string>("Data.log", s));
+					logs.Add(new Tuple<string, string>("Data.log", s));
 				}
 				if (File.Exists("Trace.log")) {
 					string s = MyProject.Computer.FileSystem.ReadAllText("Trace.log");
-					ss.Add(new Tuple<string, string>("Trace.log", s));
+					logs.Add(new Tuple<string, string>("Trace.log", s));
 				}
 				using (var ms = new MemoryStream()) {
 					using (var zip = new GZipStream(ms, CompressionMode.Compress, true)) {
-						var bytes = Helper.Serialize(ref ss);
+						var bytes = Helper.Serialize(ref logs);
 						zip.Write(bytes, 0, bytes.Length);
 						zip.Close();
 					}
